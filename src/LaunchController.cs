@@ -60,6 +60,8 @@ public class LaunchController : MonoBehaviour
         PlayerPrefs.SetInt("AdFrequency", AdFrequency);
         PlayerPrefs.SetString("VDroidId", VDroidId);
         PlayerPrefs.SetString("VAppleId", VAppleId);
+        PlayerPrefs.SetInt("NumberOfTimesPlayed", PlayerPrefs.GetInt("NumberOfTimesPlayed") + 1);
+        PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold", StartingGold));
         PlayerPrefs.Save();
     }
 

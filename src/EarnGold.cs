@@ -47,12 +47,13 @@ public class EarnGold : MonoBehaviour
             {
                 AppLovin.ShowRewardedInterstitial();
             }
-            // The reward is added when the video starts, not when it finishes, and the button is
-            // removed after one second so it can pay only once.
+            // The reward is added when the video starts, not when it finishes; the button pays only
+            // once and is removed after one second.
             currentGold = PlayerPrefs.GetInt("Gold");
             currentGold = GoldReward + currentGold;
             PlayerPrefs.SetInt("Gold", currentGold);
             PlayerPrefs.Save();
+            VungleButton = false;
             Destroy(buttonParent, 1f);
             GameObject.Find("Ad-Init/CurrentGold/GoldTxt").GetComponent<tk2dTextMesh>().text = (currentGold).ToString();
         }

@@ -51,7 +51,6 @@ public class ShowAds : MonoBehaviour
             {
                 AppLovin.ShowRewardedInterstitial();
             }
-			Upsight.sendContentRequest("free_games_placement", true, true, null);
         }
     }
 }

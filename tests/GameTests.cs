@@ -130,7 +130,7 @@ public class GameTests
         ClearLines();
         Program.Command("click GameTrailers");
         Assert.Contains("HZVideoAd.show default", Lines);
-        Assert.Contains("Upsight.sendContentRequest free_games_placement", Lines);
+        Assert.DoesNotContain("Upsight.sendContentRequest", Lines);
     }
 
     [Fact]

@@ -27,9 +27,6 @@ public class EarnGold : MonoBehaviour
         VungleButton = SpecialName.Contains("Vungle");
         BuyGoldButton = SpecialName.Contains("BuyGold");
         UpsightButton = SpecialName.Contains("Upsight");
-		string Vungle = PlayerPrefs.GetString("VDroidId");
-		string Apple = PlayerPrefs.GetString("VAppleId");
-
     }
 
     void OnClick()

@@ -23,9 +23,6 @@ public class ShowAds : MonoBehaviour
         FreeGamesButton = SpecialName.Contains("FreeGames");
         VideoTrailerButton = SpecialName.Contains("GameTrailers");
         MoreGamesButton = SpecialName.Contains("MoreGames");
-		string Vungle = PlayerPrefs.GetString("VDroidId");
-		string Apple = PlayerPrefs.GetString("VAppleId");
-	
     }
 
     void OnClick()

@@ -51,9 +51,9 @@ public class GameTests
     [Fact]
     public void Startup_HeyzapPublisherIdFollowsTheFlags()
     {
-        var belvotix = new GameObject("LaunchController").AddComponent<LaunchController>();
-        belvotix.belvotix = true;
-        belvotix.gameObject.SendMessage("Start");
+        var launch = new GameObject("LaunchController").AddComponent<LaunchController>();
+        launch.belvotix = true;
+        launch.gameObject.SendMessage("Start");
         Assert.Contains("HeyzapAds.start YOUR_HEYZAP_PUBLISHER_ID_2", Lines);
 
         ClearLines();
